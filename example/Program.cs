@@ -1,0 +1,35 @@
+// The start: it plays the engine's part, creating the GameObjects a scene would hold, setting their
+// inspector fields, playing frames and printing what came of them.
+using System;
+using System.Linq;
+using UnityEngine;
+
+// Booster flight, squash and wobble.
+GameObject topBanner = new GameObject();
+topBanner.AddComponent<GameTopBannerView>().gatherStarPrefab = new GameObject();
+GameObject bottomBanner = new GameObject();
+bottomBanner.AddComponent<GameBottomBannerView>();
+GameObject target = new GameObject();
+target.transform.localPosition = new Vector3(100f, -200f, 0f);
+GameObject bullet = new GameObject();
+bullet.AddComponent<UISprite>();
+BoosterBulletScript booster = bullet.AddComponent<BoosterBulletScript>();
+booster.BoosterIndex = 2;
+booster.DelayFrame = 1;
+booster.SetStartEndTarget(bullet, target);
+GameObject squash = new GameObject();
+squash.AddComponent<ObjectScaleSniffScript>().ratio = 3;
+GameObject wobble = new GameObject();
+wobble.AddComponent<UISprite>();
+wobble.AddComponent<SpriteRotateSniffScript>();
+
+for (int frame = 1; frame <= 36; frame++) {
+	Engine.PlayFrame();
+	Quaternion rotation = wobble.transform.localRotation;
+	Console.WriteLine("frame {0}: bullet {1}, scale {2}, rotation about z {3:F1}", frame, bullet.transform.position,
+		squash.transform.localScale, 2 * Math.Atan2(rotation.z, rotation.w) * 180 / Math.PI);
+}
+Console.WriteLine("boosters of index 2: " + GameBottomBannerView.GetInstance().GetBoostNumber(2));
+GameObject star = Engine.Scene.First(obj => obj.transform.parent == bottomBanner.transform);
+Console.WriteLine("gather star at " + star.transform.position);
+

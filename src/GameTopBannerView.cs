@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class GameTopBannerView : MonoBehaviour {
+	public GameObject gatherStarPrefab;
+	private static GameTopBannerView _instance;
+
+	// Use this for initialization
+	void Start () {
+		_instance = this;
+	}
+
+	public static GameTopBannerView GetInstance() {
+		return _instance;
+	}
+}
