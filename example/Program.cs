@@ -33,3 +33,11 @@ Console.WriteLine("boosters of index 2: " + GameBottomBannerView.GetInstance().G
 GameObject star = Engine.Scene.First(obj => obj.transform.parent == bottomBanner.transform);
 Console.WriteLine("gather star at " + star.transform.position);
 
+// Billing start, then a buy: the stand-in answers unpaid, so nothing is credited.
+GameObject billing = new GameObject();
+billing.AddComponent<MyGoogleIABEventListener>();
+billing.AddComponent<GoogleIABInit>();
+Engine.PlayFrame();
+IAPConnection.GetInstance().BuyDiamondPackage1();
+Console.WriteLine("diamonds after buying pack 1: " + GameEngine.GetInstance().Diamonds);
+
