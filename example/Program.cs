@@ -41,3 +41,27 @@ Engine.PlayFrame();
 IAPConnection.GetInstance().BuyDiamondPackage1();
 Console.WriteLine("diamonds after buying pack 1: " + GameEngine.GetInstance().Diamonds);
 
+// Skill combos: each blank effect prefab stands at x = its skill's number.
+string[] elements = {"Fire", "Water", "Wood", "Stone", "Metal", "Black", "White"};
+GameObject skills = new GameObject();
+SkillManager manager = skills.AddComponent<SkillManager>();
+GameObject[] prefabs = elements.Select((element, i) => new GameObject()).ToArray();
+for (int i = 0; i < prefabs.Length; i++) {
+	prefabs[i].transform.localPosition = new Vector3(i + 1, 0f, 0f);
+}
+manager.skillEffectFirePrefab = prefabs[0];
+manager.skillEffectWaterPrefab = prefabs[1];
+manager.skillEffectWoodPrefab = prefabs[2];
+manager.skillEffectStonePrefab = prefabs[3];
+manager.skillEffectMetalPrefab = prefabs[4];
+manager.skillEffectBlackPrefab = prefabs[5];
+manager.skillEffectWhitePrefab = prefabs[6];
+Engine.PlayFrame();
+manager.InitSkill();
+manager.AddType(5);
+manager.AddType(2);
+manager.AddType(2);
+Console.WriteLine("repeat count: " + manager.GetRepeatCount());
+foreach (GameObject effect in Engine.Scene.Where(obj => obj.transform.parent == skills.transform)) {
+	Console.WriteLine("effect shown: " + elements[(int)effect.transform.localPosition.x - 1]);
+}

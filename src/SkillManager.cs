@@ -172,5 +172,9 @@ public class SkillManager : MonoBehaviour {
 	public void InvokeSkill(int skillID) {
 		GameObject _myDynamicObj;
 		bool rangeAttack = false;
+		GameObject[] prefabs = {skillEffectFirePrefab, skillEffectWaterPrefab, skillEffectWoodPrefab, skillEffectStonePrefab,
+			skillEffectMetalPrefab, skillEffectBlackPrefab, skillEffectWhitePrefab};
+		_myDynamicObj = (GameObject)Instantiate(prefabs[skillID-1]);
+		_myDynamicObj.transform.parent = this.transform;
 	}
 }
