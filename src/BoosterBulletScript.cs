@@ -41,7 +41,7 @@ using UnityEngine;
         // Update is called once per frame
         void Update () {
             frameIndex++;
-            if (frameIndex < delayFrame*10) { //delay show
+            if (frameIndex < delayFrame*3) { //delay show
             } else if (frameIndex >= FLY_FRAMES + delayFrame*3) {
                 GameObject.Destroy(this.gameObject);
                 GameBottomBannerView.GetInstance().AddBoostByNumberEx(boosterIndex, 1);     

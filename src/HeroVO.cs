@@ -218,7 +218,7 @@ public class HeroVO {
 		if (SputteringAmt >= 1f)
 			return 1f;
 		if (level >= sputteringFactorLevel) {
-			return sputteringAmt + (level - sputteringFactorLevel) * sputteringFactor;
+			return System.Math.Min(1f, sputteringAmt + (level - sputteringFactorLevel) * sputteringFactor);
 		}
 		
 		return sputteringAmt;

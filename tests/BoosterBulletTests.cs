@@ -18,19 +18,19 @@ public class BoosterBulletTests {
 		UISprite sprite = bullet.AddComponent<UISprite>();
 		BoosterBulletScript script = bullet.AddComponent<BoosterBulletScript>();
 		script.BoosterIndex = 3;
-		script.DelayFrame = 1;
+		script.DelayFrame = 5;
 		script.SetStartEndTarget(bullet, target);
 
 		Engine.PlayFrame();
 		Assert.Equal("PropItem3", sprite.spriteName);
 		Vector3 start = bullet.transform.position;
-		for (int frame = 2; frame <= 9; frame++) {
+		for (int frame = 2; frame <= 14; frame++) {
 			Engine.PlayFrame();
 		}
 		Assert.Equal(0f, sprite.alpha);
 		Assert.Equal(start, bullet.transform.position);
 
-		for (int frame = 10; frame <= 32; frame++) {
+		for (int frame = 15; frame <= 44; frame++) {
 			Engine.PlayFrame();
 		}
 		Assert.Equal(1f, sprite.alpha);

@@ -31,12 +31,13 @@ public class HeroVOTests {
 	}
 
 	[Fact]
-	public void SputteringIsBoundedByItsBaseAndDodgeFollowsItsRate() {
+	public void SputteringIsCappedAtOneAndDodgeFollowsItsRate() {
 		HeroVO hero = new HeroVO { SputteringAmt = 0.2f, SputteringFactor = 0.1f, SputteringFactorLevel = 2,
 			DodgeRate = 0f, DodgeFactor = 0.5f, DodgeFactorLevel = 1 };
 
 		Assert.Equal(0.2f, hero.GetSputteringAmt(1));
 		Assert.Equal(0.4f, hero.GetSputteringAmt(4), 4);
+		Assert.Equal(1f, hero.GetSputteringAmt(12));
 		hero.SputteringAmt = 0f;
 		Assert.Equal(0f, hero.GetSputteringAmt(4));
 		hero.SputteringAmt = 1.5f;
