@@ -52,8 +52,8 @@ using UnityEngine;
                 obj.transform.position = new Vector3(endObj.transform.position.x, endObj.transform.position.y, endObj.transform.position.z-0.2f);
             } else {
                  _sprite.alpha = 1f;
-                 Vector3 _distanceOffset = ((endObj.transform.position-this.transform.position)/(FLY_FRAMES+delayFrame*3-frameIndex));
-                 this.transform.position += (Vector3)_distanceOffset;
+                 Vector3 distanceOffset = ((endObj.transform.position-this.transform.position)/(FLY_FRAMES+delayFrame*3-frameIndex));
+                 this.transform.position += distanceOffset;
             }
         }
 
