@@ -5,7 +5,7 @@ using System;
 
 public class SkillManager : MonoBehaviour {
 	private const int QUEUE_SIZE = 7;
-	private const int MAGIC_TIME_NUMBER = 100;
+	private const int MIN_ADD_INTERVAL_MS = 100;
     public GameObject skillEffectFirePrefab;
     public GameObject skillEffectWaterPrefab;
     public GameObject skillEffectWoodPrefab;
@@ -98,7 +98,7 @@ public class SkillManager : MonoBehaviour {
 	
 	public bool AddTypeEx(int type) {
 		DateTime current = DateTime.Now;
-		if (current.Subtract(_lastAddTime).TotalMilliseconds < MAGIC_TIME_NUMBER) {
+		if (current.Subtract(_lastAddTime).TotalMilliseconds < MIN_ADD_INTERVAL_MS) {
 			return false;
 		}
 		
