@@ -170,11 +170,9 @@ public class SkillManager : MonoBehaviour {
 	}
 	
 	public void InvokeSkill(int skillID) {
-		GameObject _myDynamicObj;
-		bool rangeAttack = false;
 		GameObject[] prefabs = {skillEffectFirePrefab, skillEffectWaterPrefab, skillEffectWoodPrefab, skillEffectStonePrefab,
 			skillEffectMetalPrefab, skillEffectBlackPrefab, skillEffectWhitePrefab};
-		_myDynamicObj = (GameObject)Instantiate(prefabs[skillID-1]);
-		_myDynamicObj.transform.parent = this.transform;
+		GameObject effect = (GameObject)Instantiate(prefabs[skillID-1]);
+		effect.transform.parent = this.transform;
 	}
 }
